@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Velvotec.Libraries;
 using Velvotec.Libraries.Collections;
 using Velvotec.Libraries.Text;
-using Velvotec.Libraries.UI.Forms;
 
 namespace Velvotec.Applications.ProxEditor.Filters
 {
