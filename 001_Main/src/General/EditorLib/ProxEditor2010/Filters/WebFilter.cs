@@ -595,7 +595,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             string aResult = aText;
             while (aResult.EndsWith(System.Environment.NewLine))
             {
-                aResult = aResult.Substring(0, aResult.Length - 2);
+                aResult = aResult.Substring(0, aResult.Length - System.Environment.NewLine.Length);
             }
             return aResult;
         }

@@ -50,7 +50,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             }
             if (aName.ToLower().StartsWith("euc"))
             {
-                return Encoding.GetEncoding(20932);
+                return Encoding.GetEncoding(51932);
             }
 
             return Encoding.UTF8;
