@@ -118,6 +118,7 @@ namespace Velvotec.Applications.ProxEditor
             {
                 return;
             }
+            _configurationFile = null; // 保存時には保存先のファイルから各セクションを読み直す
             MainForm.LoadFromCfgFile(new ProxomitronConfigurationFile(aFilePath));
         }
 
@@ -156,12 +157,12 @@ namespace Velvotec.Applications.ProxEditor
 
             System.Text.StringBuilder SaveText = new System.Text.StringBuilder();
 
-            SaveText.AppendLine(ProxomitronConfigurationFile.GlobalText);
-            SaveText.AppendLine(ProxomitronConfigurationFile.WinSizes);
-            SaveText.AppendLine(ProxomitronConfigurationFile.BlocklistsText);
-            SaveText.AppendLine(ProxomitronConfigurationFile.HTTPHeadersText);
+            SaveText.Append(ProxomitronConfigurationFile.GlobalText);
+            SaveText.Append(ProxomitronConfigurationFile.WinSizes);
+            SaveText.Append(ProxomitronConfigurationFile.BlocklistsText);
+            SaveText.Append(ProxomitronConfigurationFile.HTTPHeadersText);
             SaveText.AppendLine(MainForm.CreateConfigText());
-            SaveText.AppendLine(ProxomitronConfigurationFile.ProxiesText);
+            SaveText.Append(ProxomitronConfigurationFile.ProxiesText);
 
             targetFile.Text = SaveText.ToString();
 
@@ -177,6 +178,7 @@ namespace Velvotec.Applications.ProxEditor
 
             if (Velvotec.Libraries.StringExtender.IsEmpty(SettingData.ProxomitronFilePath.Trim()))
             {
+                StatusMessage = "Proxomitron 実行ファイルのパスが空のためデータは通知されません";
                 return;
             }
 
