@@ -693,7 +693,10 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 this.myFilterTextBox.Focus();
                 if (wildCard.IsMatch(item.SubItems[1].Text)) {
                     var    filter    = (WebFilter)item.Tag;
-                    var newItem   = ((ListViewItem)item.Clone());
+                    // Mono の Clone() は複製のサブアイテムを元のアイテムに結び付けるため、作り直す
+                    var newItem   = new ListViewItem(new String[] {
+                        item.SubItems[0].Text, item.SubItems[1].Text, item.SubItems[2].Text,
+                        item.SubItems[3].Text, item.SubItems[4].Text }, item.ImageIndex);
                     newItem.Tag = filter;
                     this.myFilterResultListView.Items.Add(newItem);
                 }
