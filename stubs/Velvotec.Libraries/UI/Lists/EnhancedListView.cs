@@ -64,6 +64,20 @@ namespace Velvotec.Libraries.UI.Lists
             }
         }
 
+        /// <summary>
+        /// Mono は隠れている間に変更されたリストのカラムヘッダーを配置し直さないので、表示されたときに配置し直します。
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && IsHandleCreated)
+            {
+                var aStyle = HeaderStyle;
+                HeaderStyle = ColumnHeaderStyle.None;
+                HeaderStyle = aStyle;
+            }
+        }
+
         protected override void OnColumnClick(ColumnClickEventArgs e)
         {
             base.OnColumnClick(e);
