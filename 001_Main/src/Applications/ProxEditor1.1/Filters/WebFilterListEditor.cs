@@ -242,6 +242,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 foreach (ListViewItem item in myListView.Items) {
                     if (item.Tag == nextFilter) {
                         myListView.Items.Insert(item.Index, anInsert);
+                        break;
                     }
                 }
             }
