@@ -46,11 +46,19 @@ namespace Velvotec.Applications.ProxEditor.Tests {
 				aForm.Close();
 			};
 			aTimer.Start();
+			// 答える人のいないダイアログで止まらないように、時間が来たらすべて閉じる
+			var aWatchdog = new Timer { Interval = 20000 };
+			aWatchdog.Tick += delegate {
+				aWatchdog.Stop();
+				OnThreadException(null, new ThreadExceptionEventArgs(new TimeoutException("ウィンドウが閉じませんでした")));
+			};
+			aWatchdog.Start();
 			try {
 				aShow();
 			}
 			finally {
 				aTimer.Dispose();
+				aWatchdog.Dispose();
 			}
 			if (0 < _errors.Count) {
 				ExceptionDispatchInfo.Capture(_errors[0]).Throw();
