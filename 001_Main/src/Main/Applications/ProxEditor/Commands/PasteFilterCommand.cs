@@ -113,11 +113,11 @@ namespace Velvotec.Applications.ProxEditor.Commands
                     newItem.Selected = true;
                     newItem.EnsureVisible();
                 }
+            }
 
-                if (comparer != null)
-                {
-                    comparer.Enabled = true;
-                }
+            if (comparer != null)
+            {
+                comparer.Enabled = true;
             }
 
             Manager.StatusMessage = "計 " + webFilters.Count + " 個のフィルタを貼り付けました";
