@@ -66,8 +66,13 @@ namespace Velvotec.Applications.ProxEditor.Tests {
 				TestWindow.Raise(WholeList, "OnColumnClick", new ColumnClickEventArgs(0));
 				Assert.That(Names(WholeList), Is.EqualTo(new[] { "Kill banner", "Alpha filter", "Yahoo color" }), "1 列目では並べ替えない");
 
-				CommandProvider.CreateNewFilterCommand.Execute();
-				Assert.That(Names(WholeList)[1], Is.EqualTo("New HTML Filter"), "追加では並べ替えない");
+				Select(WholeList, "Yahoo color");
+				CommandProvider.CopyFilterCommand.Execute();
+				WholeList.SelectedIndices.Clear();
+				CommandProvider.PasteFilterCommand.Execute();
+				Assert.That(Names(WholeList)[0], Is.EqualTo("Yahoo color"), "貼り付けでは並べ替えない");
+				TestWindow.Raise(WholeList, "OnColumnClick", new ColumnClickEventArgs(1));
+				Assert.That(Names(WholeList), Is.EqualTo(new[] { "Alpha filter", "Kill banner", "Yahoo color", "Yahoo color" }), "貼り付けの後も並べ替えられる");
 
 				SettingControl<CheckBox>("myIsEnabledColumnClickCheckBox").Checked = false;
 				Assert.That(WholeList.HeaderStyle, Is.EqualTo(ColumnHeaderStyle.Nonclickable));
