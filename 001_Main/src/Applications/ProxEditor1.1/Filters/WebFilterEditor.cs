@@ -328,7 +328,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         {
             _filter = null;
             _isShowing = true;
-            foreach (var aTextBox in new[] { myNameTextBox, myUrlTextBox, myBoundsTextBox, myMatchTextBox, myReplaceTextBox })
+            foreach (var aTextBox in TextBoxes)
             {
                 aTextBox.Text = "";
             }
@@ -346,10 +346,18 @@ namespace Velvotec.Applications.ProxEditor.Filters
         /// </summary>
         public void InitializeBySetting()
         {
-            foreach (var aTextBox in new[] { myNameTextBox, myUrlTextBox, myBoundsTextBox, myMatchTextBox, myReplaceTextBox })
+            foreach (var aTextBox in TextBoxes)
             {
                 aTextBox.Font = Manager.SettingData.EditorFont;
             }
+        }
+
+        /// <summary>
+        /// フィルタの文字列を編集するテキストボックス
+        /// </summary>
+        private TextBox[] TextBoxes
+        {
+            get { return new[] { myNameTextBox, myUrlTextBox, myBoundsTextBox, myMatchTextBox, myReplaceTextBox }; }
         }
 
         /// <summary>
