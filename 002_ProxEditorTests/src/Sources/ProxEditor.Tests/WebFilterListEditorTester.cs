@@ -166,6 +166,19 @@ namespace Velvotec.Applications.ProxEditor.Tests {
 		}
 
 		[Test]
+		public void TestResultListMenuLeavesWholeListSelection() {
+			RunMainWindow(() => {
+				var kill = (WebFilter)Select(WholeList, "Kill banner").Tag;
+				ListControl<TextBox>("myFilterTextBox").Text = "Alpha*";
+				TestWindow.WaitUntil(() => ResultList.Visible);
+				var alpha = (WebFilter)Select(ResultList, "Alpha filter").Tag;
+
+				ListControl<ToolStripMenuItem>("myFilterUncheckToolStripMenuItem").PerformClick();
+				Assert.That(new[] { alpha.Enabled, kill.Enabled }, Is.EqualTo(new[] { false, true }));
+			});
+		}
+
+		[Test]
 		public void TestDragRowToNewPlace() {
 			RunMainWindow(() => {
 				Assert.That(ResultList.AllowDrop, Is.False, "検索結果は並べ替えない");
