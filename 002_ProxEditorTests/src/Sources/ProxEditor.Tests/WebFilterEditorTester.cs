@@ -71,6 +71,18 @@ namespace Velvotec.Applications.ProxEditor.Tests{
 		}
 
 		[Test]
+		public void TestEnabledBoxFollowsList() {
+			RunMainWindow(() => {
+				Select(WholeList, "Yahoo color");
+				var box = EditorControl<CheckBox>("myEnabledCheckBox");
+				ListControl<ToolStripMenuItem>("myCheckToolStripMenuItem").PerformClick();
+				Assert.That(box.Checked, Is.True);
+				ListControl<ToolStripMenuItem>("myUncheckToolStripMenuItem").PerformClick();
+				Assert.That(box.Checked, Is.False);
+			});
+		}
+
+		[Test]
 		public void TestMultiByteMatchAsksForEncoding() {
 			RunMainWindow(() => {
 				var filter = (WebFilter)Select(WholeList, "Kill banner").Tag;

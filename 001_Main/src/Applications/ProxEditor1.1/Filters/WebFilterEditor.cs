@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Velvotec.Libraries.Collections;
 
@@ -303,7 +304,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         /// </summary>
         public void InitializeBy(WebFilter aFilter)
         {
-            _filter = null;
+            releaseFilter();
             _isShowing = true;
             myNameTextBox.Text = aFilter.Name;
             myEnabledCheckBox.Checked = aFilter.Enabled;
@@ -316,6 +317,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             myReplaceTextBox.Text = aFilter.ReplaceText;
             _isShowing = false;
             _filter = aFilter;
+            _filter.PropertyChanged += filter_PropertyChanged;
 
             updateLengthLabels();
             Enabled = true;
@@ -326,7 +328,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         /// </summary>
         public void Disable()
         {
-            _filter = null;
+            releaseFilter();
             _isShowing = true;
             foreach (var aTextBox in TextBoxes)
             {
@@ -366,6 +368,26 @@ namespace Velvotec.Applications.ProxEditor.Filters
         private bool IsEditing
         {
             get { return _filter != null && !_isShowing; }
+        }
+
+        /// <summary>
+        /// 表示中のフィルタの変更を追わないようにします
+        /// </summary>
+        private void releaseFilter()
+        {
+            if (_filter != null) _filter.PropertyChanged -= filter_PropertyChanged;
+            _filter = null;
+        }
+
+        /// <summary>
+        /// 一覧などで表示中のフィルタの有効・無効が変わったら表示を合わせます
+        /// </summary>
+        private void filter_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != "Enabled") return;
+            _isShowing = true;
+            myEnabledCheckBox.Checked = _filter.Enabled;
+            _isShowing = false;
         }
 
         private void updateLengthLabels()
