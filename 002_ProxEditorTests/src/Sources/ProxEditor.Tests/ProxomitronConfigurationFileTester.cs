@@ -22,9 +22,11 @@ namespace Velvotec.Applications.ProxEditor.Tests {
 			WriteCfg(CfgPath, "[Patterns]\nName = \"No match\"\nActive = TRUE\n\nName = \"Blank match\"\nMatch = \" \"\n\n" +
 				"name = \"Lower case keys\"\nmatch = \"a\"\n  \"b\"\nreplace = \"c\"\n\n\n  \"d\"\n[Proxies]\n");
 
-			var filter = new ProxomitronConfigurationFile(CfgPath).WebFilters.Single();
+			var file = new ProxomitronConfigurationFile(CfgPath);
+			var filter = file.WebFilters.Single();
 
 			Assert.That(new[] { filter.Name, filter.MatchText, filter.ReplaceText }, Is.EqualTo(new[] { "Lower case keys", "a\nb", "c\nd" }));
+			Assert.That(file.WebFilters, Is.EqualTo(new[] { filter }), "もう一度読んでも増えない");
 		}
 
 		[Test]

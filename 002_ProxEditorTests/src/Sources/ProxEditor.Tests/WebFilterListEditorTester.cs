@@ -157,11 +157,18 @@ namespace Velvotec.Applications.ProxEditor.Tests {
 				TestWindow.Raise(ResultList, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.D));
 				Assert.That(Names(WholeList), Is.EqualTo(new[] { "Kill banner", "Yahoo color", "Yahoo color", "New HTML Filter", "Alpha filter" }));
 
+				ListViewItemEventArgs deleted = null;
+				CommandProvider.DeleteFilterCommandForFilterList.ItemDeleted += (sender, args) => deleted = args;
 				Select(ResultList, "New HTML Filter");
 				ListControl<ToolStripButton>("myFilterDeleteToolStripButton").PerformClick();
+				Assert.That(deleted.HasPreviousItem, Is.True, "削除したときの前の行を知らせる");
 				ListControl<ToolStripButton>("myFilterCutToolStripButton").PerformClick();
 				Assert.That(Names(ResultList), Is.EqualTo(new[] { "Yahoo color" }));
 				Assert.That(Names(WholeList), Is.EqualTo(new[] { "Kill banner", "Yahoo color", "Alpha filter" }));
+
+				ResultList.SelectedIndices.Clear();
+				ListControl<ToolStripButton>("myFilterPasteToolStripButton").PerformClick();
+				Assert.That(Names(WholeList), Is.EqualTo(new[] { "Kill banner", "Yahoo color", "Yahoo color", "Alpha filter" }), "選択なしの貼り付け");
 			});
 		}
 

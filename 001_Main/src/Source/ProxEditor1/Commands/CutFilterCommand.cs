@@ -65,9 +65,11 @@ namespace Velvotec.Applications.ProxEditor.Commands {
 				aWebFilter = (WebFilter)itemWillRemove.Tag;
 				someFilterTexts.AppendLine(aWebFilter.CreateConfigurationText());
 				
+				// 前後のアイテムは取り除く前に控える
+				var anEventArgs = new ListViewItemEventArgs(itemWillRemove);
 				View.Items.Remove(itemWillRemove);
 				
-				OnItemCut(new ListViewItemEventArgs(itemWillRemove));
+				OnItemCut(anEventArgs);
 			}
 			
 			if (0 < View.Items.Count) {

@@ -50,9 +50,11 @@ namespace Velvotec.Applications.ProxEditor.Commands {
 			foreach (ListViewItem itemWillRemove in View.SelectedItems) {
 				aDeleteFilterCount += 1;
 
+				// 前後のアイテムは取り除く前に控える
+				var anEventArgs = new ListViewItemEventArgs(itemWillRemove);
 				View.Items.Remove(itemWillRemove);
 
-				OnItemDeleted(new ListViewItemEventArgs(itemWillRemove));
+				OnItemDeleted(anEventArgs);
 			}
 
 			if (0 < View.Items.Count) {

@@ -92,6 +92,10 @@ namespace Velvotec.Applications.ProxEditor.Commands
                 {
                     var newItem = webFilter.CreateListViewItem();
                     View.Items.Insert(0, newItem);
+
+                    // Paste のイベント通知
+                    OnItemPaste(new ListViewItemEventArgs(newItem));
+
                     newItem.Selected = true;
                     newItem.EnsureVisible();
                 }

@@ -177,10 +177,11 @@ namespace Velvotec.Applications.ProxEditor
         {
             get
             {
-                if (_webFilters == null)
+                if (_webFilters != null)
                 {
-                    _webFilters = new List<WebFilter>();
+                    return _webFilters; // 解析済み
                 }
+                _webFilters = new List<WebFilter>();
 
                 /* 解析戦略
                  * 
