@@ -324,14 +324,14 @@ namespace Velvotec.Applications.ProxEditor.Filters
         /// </summary>
         private void myOKButton_Click(object sender, EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
-
             DialogResult result = MessageBox.Show("変更を適用してもよろしいですか？", "確認", MessageBoxButtons.OKCancel) ;
             if (result == DialogResult.Cancel)
             {
-                Manager.StatusMessage = "変更を中止しました";
+                Manager.StatusMessage = "変更を中止しました"; // 閉じずに編集へ戻る
                 return;
             }
+
+            this.DialogResult = DialogResult.OK;
 
             int counter = 0;
             foreach (WebFilter filter in this.Filters)

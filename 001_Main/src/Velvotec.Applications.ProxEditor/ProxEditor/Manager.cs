@@ -176,6 +176,12 @@ namespace Velvotec.Applications.ProxEditor
         {
             Save();
 
+            // 保存できなかった設定ファイルは通知しない (Save の表示を残す)
+            if (Velvotec.Libraries.StringExtender.IsEmpty(SettingData.ProxomitronConfigFilePath.Trim()))
+            {
+                return;
+            }
+
             if (Velvotec.Libraries.StringExtender.IsEmpty(SettingData.ProxomitronFilePath.Trim()))
             {
                 StatusMessage = "Proxomitron 実行ファイルのパスが空のためデータは通知されません";
@@ -190,7 +196,7 @@ namespace Velvotec.Applications.ProxEditor
                 return;
             }
 
-            Process newProcess = new Process();
+            using Process newProcess = new Process();
 
 
             ProcessStartInfo newStartInfo = new ProcessStartInfo();

@@ -455,7 +455,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             // マルチバイト文字が初めて入力されたら、このフィルタのエンコードを選んでもらう
             if (isFirstMultiByte && Manager.SettingData.IsShowEncodingSelectFormForMultiByteCharacter)
             {
-                var aForm = new WebFilterPropertiesForm();
+                using var aForm = new WebFilterPropertiesForm();
                 aForm.InitializeBy(new List<WebFilter> { _filter });
                 aForm.ShowDialog();
             }

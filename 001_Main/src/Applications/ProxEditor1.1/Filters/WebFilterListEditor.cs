@@ -381,7 +381,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
                         filter.Name,
                         filter.MatchingUrl,
                         filter.LimitLength.ToString(),
-                        filter.EncodeKind.ToString()
+                        filter.EncodeKind.ToString().Replace("_", "-")
                     });
 
                 if (filter.Enabled) {
@@ -559,9 +559,10 @@ namespace Velvotec.Applications.ProxEditor.Filters
             Object    sender,
             DrawListViewColumnHeaderEventArgs args) {
             args.DrawBackground();
+            using var aHeaderFont = new Font("MS UI Gothic", 8);
             args.Graphics.DrawString(
                  this.myFilterResultListView.Columns[args.ColumnIndex].Text,
-                 new Font("MS UI Gothic", 8), Brushes.Black,
+                 aHeaderFont, Brushes.Black,
                  new PointF(args.Bounds.X + 4, args.Bounds.Y + 4));
         }
 
@@ -641,6 +642,11 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 args.Graphics.DrawString(
                      filter.EncodeKind.ToString().Replace("_", "-"), bFont, bkBrush,
                      args.Bounds, sFont);
+            }
+
+            // 太字のフォントは描画ごとに作るので解放する
+            if (bFont != this.myListView.Font) {
+                bFont.Dispose();
             }
         }
         #region 設定ファイルのシリアライズ

@@ -63,7 +63,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
         /// <param name="e"></param>
         private void myListFontSelectButton_Click(object sender, EventArgs e)
         {
-            FontDialog newFontDialog = new FontDialog();
+            using FontDialog newFontDialog = new FontDialog();
 
             newFontDialog.Font = Manager.SettingData.ListViewFont;
 
@@ -84,7 +84,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
         /// <param name="e"></param>
         private void myEditorFontSelectButton_Click(object sender, EventArgs e)
         {
-            FontDialog newFontDialog = new FontDialog();
+            using FontDialog newFontDialog = new FontDialog();
 
             newFontDialog.Font = Manager.SettingData.EditorFont;
 
@@ -142,6 +142,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
         private void myProxomitronFilePathTextBox_TextChanged(object sender, EventArgs e)
         {
             Manager.SettingData.ProxomitronFilePath = myProxomitronFilePathTextBox.Text;
+            OnValueChanged(e);
         }
 
         /// <summary>
@@ -181,7 +182,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
 
         private void myProxomitronFilePathOpenButton_Click(object sender, EventArgs e)
         {
-            OpenFileDialog newOpenFileDialog = new OpenFileDialog();
+            using OpenFileDialog newOpenFileDialog = new OpenFileDialog();
 
             newOpenFileDialog.Filter = "Proxomitron実行ファイル (proxomitron.exe)|proxomitron.exe|全てのファイル(*.*)|*.*";
             newOpenFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
@@ -195,7 +196,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
 
         private void myCfgFileSelectButton_Click_1(object sender, EventArgs e)
         {
-            OpenFileDialog newOpenFileDialog = new OpenFileDialog();
+            using OpenFileDialog newOpenFileDialog = new OpenFileDialog();
 
             newOpenFileDialog.Filter = "構成ファイル (*.cfg)|*.cfg|全てのファイル(*.*)|*.*";
             newOpenFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);

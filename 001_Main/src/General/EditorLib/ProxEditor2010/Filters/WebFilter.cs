@@ -449,7 +449,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         {
             updateConfigurationText();
 
-            ListViewItem anItem = new ListViewItem(new string[] { "", Name, MatchingUrl, LimitLength.ToString(), EncodeKind.ToString() });
+            ListViewItem anItem = new ListViewItem(new string[] { "", Name, MatchingUrl, LimitLength.ToString(), EncodeKind.ToString().Replace("_", "-") });
             if (Enabled)
             {
                 anItem.ImageIndex = 1;

@@ -102,7 +102,7 @@ namespace Velvotec.Applications.ProxEditor.Commands
                         View.SelectedIndices.Add(i);
                         OnItemCreated(new ListViewItemEventArgs(item1));
                         comparer.Enabled = true;
-                        return;
+                        break;
                     }
                 }
             }

@@ -104,8 +104,8 @@ namespace Velvotec.Applications.ProxEditor.Filters
             {
                 var code = (int)_char;
 
-                // asciiならそのまま排出
-                if (code <= 255)
+                // asciiならそのまま排出 (エンコードなしの時は Latin-1 の文字も)
+                if (code <= 127 || (code <= 255 && (Object)anEncoding == (Object)Encoding.ASCII))
                 {
                     sb.Append(_char);
                 }

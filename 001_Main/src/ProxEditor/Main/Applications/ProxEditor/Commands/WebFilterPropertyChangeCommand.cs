@@ -55,7 +55,7 @@ namespace Velvotec.Applications.ProxEditor.Commands
                 filters.Add(filter);
             }
 
-            var form = new WebFilterPropertiesForm();
+            using var form = new WebFilterPropertiesForm();
             form.InitializeBy(filters);
             form.ShowDialog();
         }
