@@ -111,7 +111,7 @@ namespace Velvotec.Applications.ProxEditor
 					_settingEditor = new SettingEditor();
 					_settingEditor.Dock = DockStyle.Fill;
 					_settingEditor.Margin = new Padding(1);
-					_settingEditor.ValueChanged += delegate(object e, EventArgs r) {
+					_settingEditor.ValueChanged += delegate(object sender, EventArgs args) {
 						InitializeBySetting();
 					};
 				}

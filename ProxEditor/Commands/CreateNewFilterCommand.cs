@@ -94,13 +94,13 @@ namespace Velvotec.Applications.ProxEditor.Commands
                 View.Items.Insert(0, item);
                 for (int i = 0; i < View.Items.Count; i++)
                 {
-                    var item1 = View.Items[i];
-                    if (item1.Tag == aNewWebFilter)
+                    var listItem = View.Items[i];
+                    if (listItem.Tag == aNewWebFilter)
                     {
-                        item1.EnsureVisible();
+                        listItem.EnsureVisible();
                         View.SelectedIndices.Clear();
                         View.SelectedIndices.Add(i);
-                        OnItemCreated(new ListViewItemEventArgs(item1));
+                        OnItemCreated(new ListViewItemEventArgs(listItem));
                         comparer.Enabled = true;
                         break;
                     }

@@ -36,7 +36,7 @@ namespace Velvotec.Applications.ProxEditor.Filters {
         private ToolStripButton myPropertyChangeToolStripButton;
         private ToolStripMenuItem myPropertyChangeToolStripMenuItem;
         private ContextMenuStrip myFilterResultListViewContextMenuStrip;
-        private ToolStripMenuItem myFilterPropertyChangeTtoolStripMenuItem;
+        private ToolStripMenuItem myFilterPropertyChangeToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem myFilterCheckToolStripMenuItem;
         private ToolStripMenuItem myFilterUncheckToolStripMenuItem;
@@ -97,7 +97,7 @@ namespace Velvotec.Applications.ProxEditor.Filters {
             this.myFilterPasteToolStripMenuItem = new ToolStripMenuItem();
             this.myFilterDuplicateToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator4 = new ToolStripSeparator();
-            this.myFilterPropertyChangeTtoolStripMenuItem = new ToolStripMenuItem();
+            this.myFilterPropertyChangeToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator2 = new ToolStripSeparator();
             this.myFilterCheckToolStripMenuItem = new ToolStripMenuItem();
             this.myFilterUncheckToolStripMenuItem = new ToolStripMenuItem();
@@ -350,7 +350,7 @@ namespace Velvotec.Applications.ProxEditor.Filters {
             this.myFilterPasteToolStripMenuItem,
             this.myFilterDuplicateToolStripMenuItem,
             this.toolStripSeparator4,
-            this.myFilterPropertyChangeTtoolStripMenuItem,
+            this.myFilterPropertyChangeToolStripMenuItem,
             this.toolStripSeparator2,
             this.myFilterCheckToolStripMenuItem,
             this.myFilterUncheckToolStripMenuItem});
@@ -398,11 +398,11 @@ namespace Velvotec.Applications.ProxEditor.Filters {
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.toolStripSeparator4.Size = new System.Drawing.Size(168, 6);
             // 
-            // myFilterPropertyChangeTtoolStripMenuItem
+            // myFilterPropertyChangeToolStripMenuItem
             // 
-            this.myFilterPropertyChangeTtoolStripMenuItem.Name = "myFilterPropertyChangeTtoolStripMenuItem";
-            this.myFilterPropertyChangeTtoolStripMenuItem.Size = new System.Drawing.Size(171, 22);
-            this.myFilterPropertyChangeTtoolStripMenuItem.Text = "プロパティ(&P)";
+            this.myFilterPropertyChangeToolStripMenuItem.Name = "myFilterPropertyChangeToolStripMenuItem";
+            this.myFilterPropertyChangeToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+            this.myFilterPropertyChangeToolStripMenuItem.Text = "プロパティ(&P)";
             // 
             // toolStripSeparator2
             // 

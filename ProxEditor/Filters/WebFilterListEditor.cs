@@ -21,7 +21,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         // 予約されているイベントハンドラ
         private EventHandlerList _eventHandlers;
         // フィルタプロセッサ
-        private AsynchronousProcessor _filterProcessror;
+        private AsynchronousProcessor _filterProcessor;
         #endregion
         #region コンストラクタ
         public WebFilterListEditor()
@@ -56,7 +56,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
 
             // カラム幅の変更に対する処理
             this.myListView.ColumnWidthChanged +=
-                delegate(Object e, ColumnWidthChangedEventArgs r) {
+                delegate(Object sender, ColumnWidthChangedEventArgs args) {
                 Manager.SettingData.ColumnsWidths = new Int32[] {
                     this.myListView.Columns[0].Width,
                     this.myListView.Columns[1].Width,
@@ -66,7 +66,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 };
             };
             this.myFilterResultListView.ColumnWidthChanged +=
-                delegate(Object e, ColumnWidthChangedEventArgs r) {
+                delegate(Object sender, ColumnWidthChangedEventArgs args) {
                 Manager.SettingData.ColumnsWidths = new Int32[] {
                     this.myFilterResultListView.Columns[0].Width,
                     this.myFilterResultListView.Columns[1].Width,
@@ -76,7 +76,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 };
             };
 
-            this.myFilterResultListView.VisibleChanged += delegate(Object e, EventArgs r) {
+            this.myFilterResultListView.VisibleChanged += delegate(Object sender, EventArgs args) {
                 // ハック:
                 /// 対策しなくとも大体問題はないのですがWindowsのバグで場合により
                 /// ちらつきます。
@@ -202,7 +202,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             // フィルタ配列:プロパティ変更
             CommandProvider.WebFilterPropertyChangeCommandForFilterList =
                 new WebFilterPropertyChangeCommand(this.myFilterResultListView);
-            CommandProvider.WebFilterPropertyChangeCommandForFilterList.Bind(this.myFilterPropertyChangeTtoolStripMenuItem);
+            CommandProvider.WebFilterPropertyChangeCommandForFilterList.Bind(this.myFilterPropertyChangeToolStripMenuItem);
             CommandProvider.WebFilterPropertyChangeCommandForFilterList.Bind(this.myFilterPropertyChangeToolStripButton);
 
             // フィルタ配列:アイテムを有効化
@@ -310,12 +310,12 @@ namespace Velvotec.Applications.ProxEditor.Filters
         }
         #endregion
         #region Private Accessor
-        private AsynchronousProcessor FilterProcessror {
+        private AsynchronousProcessor FilterProcessor {
             get {
-                if (_filterProcessror == null) {
-                    _filterProcessror = new AsynchronousProcessor();
+                if (_filterProcessor == null) {
+                    _filterProcessor = new AsynchronousProcessor();
                 }
-                return _filterProcessror;
+                return _filterProcessor;
             }
         }
         #endregion
@@ -328,15 +328,15 @@ namespace Velvotec.Applications.ProxEditor.Filters
             var processor = new AsynchronousProcessor();
             processor.Action
                 += delegate(AsynchronousActionArgument s) {
-                this.FilterProcessror.Cancel();
-                this.FilterProcessror.Action -= Action;
-                this.FilterProcessror.Action += Action;
-                this.FilterProcessror.Start();
+                this.FilterProcessor.Cancel();
+                this.FilterProcessor.Action -= OnFilterProcessorAction;
+                this.FilterProcessor.Action += OnFilterProcessorAction;
+                this.FilterProcessor.Start();
             };
             processor.Start();
         }
-        private void Action(AsynchronousActionArgument argument) {
-            var backGroundThread = new Thread(method);
+        private void OnFilterProcessorAction(AsynchronousActionArgument argument) {
+            var backGroundThread = new Thread(InvokeUpdateForFilter);
             backGroundThread.Start();
         }
 
@@ -398,57 +398,48 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 // チェックボックスの状態を同期 
                 this.myListView.Items[i].Checked = someFilters[i].Enabled;
 
-                var eventFilter = filter;
                 // 主体となるWebFilter変更イベントのハンドラの作成
                 filter.PropertyChanged +=
-                    delegate(Object e, PropertyChangedEventArgs r) {
-                    foreach (ListViewItem item1 in this.myListView.Items) {
-                        if (eventFilter == item1.Tag) {
-                            var item2 =
-                                this.myListView.Items[this.myListView
-                                                          .Items.IndexOf(item1)];
-                            item2.Checked = eventFilter.Enabled;
-                            if (eventFilter.Enabled) {
-                                item2.ImageIndex = 1;
+                    delegate(Object sender, PropertyChangedEventArgs args) {
+                    foreach (ListViewItem listItem in this.myListView.Items) {
+                        if (filter == listItem.Tag) {
+                            listItem.Checked = filter.Enabled;
+                            if (filter.Enabled) {
+                                listItem.ImageIndex = 1;
                             }
                             else {
-                                item2.ImageIndex = 0;
+                                listItem.ImageIndex = 0;
                             }
 
-                            item2.SubItems[1].Text = eventFilter.Name;
-                            item2.SubItems[2].Text = eventFilter.MatchingUrl;
-                            item2.SubItems[3].Text
-                                = eventFilter.LimitLength.ToString();
-                            item2.SubItems[4].Text
-                                = eventFilter.EncodeKind.ToString()
+                            listItem.SubItems[1].Text = filter.Name;
+                            listItem.SubItems[2].Text = filter.MatchingUrl;
+                            listItem.SubItems[3].Text
+                                = filter.LimitLength.ToString();
+                            listItem.SubItems[4].Text
+                                = filter.EncodeKind.ToString()
                                              .Replace("_", "-");
 
                             break;
                         }
                     }
 
-                    foreach (ListViewItem item3
+                    foreach (ListViewItem resultItem
                              in this.myFilterResultListView.Items) {
-                        if (eventFilter == item3.Tag) {
-                            var item4 =
-                                this.myFilterResultListView.Items[this
-                                                                .myFilterResultListView
-                                                                .Items.IndexOf(
-                                                                item3)];
-                            item4.Checked = eventFilter.Enabled;
-                            if (eventFilter.Enabled) {
-                                item4.ImageIndex = 1;
+                        if (filter == resultItem.Tag) {
+                            resultItem.Checked = filter.Enabled;
+                            if (filter.Enabled) {
+                                resultItem.ImageIndex = 1;
                             }
                             else {
-                                item4.ImageIndex = 0;
+                                resultItem.ImageIndex = 0;
                             }
 
-                            item4.SubItems[1].Text = eventFilter.Name;
-                            item4.SubItems[2].Text = eventFilter.MatchingUrl;
-                            item4.SubItems[3].Text
-                                = eventFilter.LimitLength.ToString();
-                            item4.SubItems[4].Text
-                                = eventFilter.EncodeKind.ToString()
+                            resultItem.SubItems[1].Text = filter.Name;
+                            resultItem.SubItems[2].Text = filter.MatchingUrl;
+                            resultItem.SubItems[3].Text
+                                = filter.LimitLength.ToString();
+                            resultItem.SubItems[4].Text
+                                = filter.EncodeKind.ToString()
                                              .Replace("_", "-");
 
                             break;
@@ -551,7 +542,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         }
 
         // 呼び出されるメソッド
-        public void method() {
+        public void InvokeUpdateForFilter() {
             BeginInvoke(new ThreadStart(UpdateForFilter));
         }
         // ヘッダー描画の際実行されるメソッド
@@ -571,21 +562,21 @@ namespace Velvotec.Applications.ProxEditor.Filters
             Object                     sender,
             DrawListViewSubItemEventArgs args) {
             // 選択されている場合
-            Brush bkBrush = Brushes.Black;
-            Brush foBrush = Brushes.White;
+            Brush textBrush = Brushes.Black;
+            Brush backBrush = Brushes.White;
             Font  bFont   = this.myListView.Font;
         
             if (args.Item.Selected) {
-                bkBrush = Brushes.White;
-                foBrush = Brushes.Black;
-                args.Graphics.FillRectangle(foBrush, args.Bounds);
+                textBrush = Brushes.White;
+                backBrush = Brushes.Black;
+                args.Graphics.FillRectangle(backBrush, args.Bounds);
             }
             // 選択されていない
             else {
                 if (args.Item.ImageIndex == 0) {
-                    foBrush = Brushes.LightGray;
+                    backBrush = Brushes.LightGray;
                 }
-                args.Graphics.FillRectangle(foBrush, args.Bounds);
+                args.Graphics.FillRectangle(backBrush, args.Bounds);
             }
 
             // フォントを太くする場合
@@ -613,35 +604,35 @@ namespace Velvotec.Applications.ProxEditor.Filters
             // "名前"のカラム
             else if (args.ColumnIndex == 1) {
                 var    filter = (WebFilter)args.Item.Tag;
-                var sFont = new StringFormat();
-                sFont.Alignment = StringAlignment.Near;
+                var format = new StringFormat();
+                format.Alignment = StringAlignment.Near;
                 args.Graphics.DrawString(
-                     filter.Name, bFont, bkBrush, args.Bounds, sFont);
+                     filter.Name, bFont, textBrush, args.Bounds, format);
             }
             // "URL"のカラム
             else if (args.ColumnIndex == 2) {
                 var    filter = (WebFilter)args.Item.Tag;
-                var sFont = new StringFormat();
-                sFont.Alignment = StringAlignment.Near;
+                var format = new StringFormat();
+                format.Alignment = StringAlignment.Near;
                 args.Graphics.DrawString(
-                     filter.MatchingUrl, bFont, bkBrush, args.Bounds, sFont);
+                     filter.MatchingUrl, bFont, textBrush, args.Bounds, format);
             }
             // "バイト制限"のカラム
             else if (args.ColumnIndex == 3) {
                 var    filter = (WebFilter)args.Item.Tag;
-                var sFont = new StringFormat();
-                sFont.Alignment = StringAlignment.Far;
+                var format = new StringFormat();
+                format.Alignment = StringAlignment.Far;
                 args.Graphics.DrawString(
-                     filter.LimitLength.ToString(), bFont, bkBrush, args.Bounds, sFont);
+                     filter.LimitLength.ToString(), bFont, textBrush, args.Bounds, format);
             }
             // "エンコード"のカラム
             else if (args.ColumnIndex == 4) {
                 var    filter = (WebFilter)args.Item.Tag;
-                var sFont = new StringFormat();
-                sFont.Alignment = StringAlignment.Near;
+                var format = new StringFormat();
+                format.Alignment = StringAlignment.Near;
                 args.Graphics.DrawString(
-                     filter.EncodeKind.ToString().Replace("_", "-"), bFont, bkBrush,
-                     args.Bounds, sFont);
+                     filter.EncodeKind.ToString().Replace("_", "-"), bFont, textBrush,
+                     args.Bounds, format);
             }
 
             // 太字のフォントは描画ごとに作るので解放する
@@ -654,12 +645,12 @@ namespace Velvotec.Applications.ProxEditor.Filters
         public String CreateConfigurationText() {
             var sb = new StringBuilder();
 
-            // mergin
-            var mergin = 0;
+            // 保存したフィルタの数
+            var savedCount = 0;
 
             //設定情報出力
             foreach (ListViewItem item in this.myListView.Items) {
-                mergin++;
+                savedCount++;
 
                 // WebFilter部分
                 var filter = (WebFilter)item.Tag;
@@ -667,11 +658,11 @@ namespace Velvotec.Applications.ProxEditor.Filters
                     sb.AppendLine(filter.CreateConfigurationText());
                 }
                 else {
-                    mergin--;
+                    savedCount--;
                 }
             }
 
-            Manager.StatusMessage =  mergin + " 個のフィルタの保存が完了しました。";
+            Manager.StatusMessage =  savedCount + " 個のフィルタの保存が完了しました。";
             return sb.ToString();
         }
         #endregion

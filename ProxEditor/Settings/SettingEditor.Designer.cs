@@ -63,7 +63,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
 			this.myCfgFileSelectButton.TabIndex = 0;
 			this.myCfgFileSelectButton.Text = "...";
 			this.myCfgFileSelectButton.UseVisualStyleBackColor = true;
-			this.myCfgFileSelectButton.Click += new System.EventHandler(this.myCfgFileSelectButton_Click_1);
+			this.myCfgFileSelectButton.Click += new System.EventHandler(this.myCfgFileSelectButton_Click);
 			// 
 			// label1
 			// 

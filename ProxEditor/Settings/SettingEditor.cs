@@ -194,7 +194,7 @@ namespace Velvotec.Applications.ProxEditor.Settings
             myProxomitronFilePathTextBox.Text = newOpenFileDialog.FileName;
         }
 
-        private void myCfgFileSelectButton_Click_1(object sender, EventArgs e)
+        private void myCfgFileSelectButton_Click(object sender, EventArgs e)
         {
             using OpenFileDialog newOpenFileDialog = new OpenFileDialog();
 
