@@ -227,7 +227,7 @@ namespace Velvotec.Applications.ProxEditor
                             }
 
 
-                            //текст добавляется к нейму
+                            //テキストを name に追加する
                             sb.AppendLine((string)nextLine);
                         }
 

@@ -62,9 +62,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
         /// </summary>
         public static string UrlDecodeForProxomitron(string aText, Encoding anEncoding)
         {
-            string s1 = RemoveKakko(aText);
-
-            return HttpUtility.UrlDecode(s1, anEncoding);
+            return HttpUtility.UrlDecode(RemoveKakko(aText), anEncoding);
         }
 
         /*
@@ -105,27 +103,23 @@ namespace Velvotec.Applications.ProxEditor.Filters
                 var code = (int)_char;
 
                 // asciiならそのまま排出 (エンコードなしの時は Latin-1 の文字も)
-                if (code <= 127 || (code <= 255 && (Object)anEncoding == (Object)Encoding.ASCII))
+                if (code <= 127 || (code <= 255 && anEncoding == Encoding.ASCII))
                 {
                     sb.Append(_char);
                 }
-                else if ((Object)anEncoding == (Object)Encoding.GetEncoding("iso-2022-jp"))
+                else if (anEncoding == Encoding.GetEncoding("iso-2022-jp"))
                 {
-                    var ISOEncoding = Encoding.GetEncoding("iso-2022-jp");
-
-                    foreach (byte item in ISOEncoding.GetBytes(_char.ToString()))
+                    foreach (byte item in anEncoding.GetBytes(_char.ToString()))
                     {
-                        sb.Append(String.Format("%{0:X}", (int)item));
+                        sb.Append(String.Format("%{0:X}", item));
                     }
 
                 }
-                else if ((Object)anEncoding == (Object)Encoding.GetEncoding("shift-jis"))
+                else if (anEncoding == Encoding.GetEncoding("shift-jis"))
                 {
-                    var SJISEncoding = Encoding.GetEncoding("shift-jis");
-
-                    foreach (byte item in SJISEncoding.GetBytes(_char.ToString()))
+                    foreach (byte item in anEncoding.GetBytes(_char.ToString()))
                     {
-                        sb.Append(String.Format("%{0:X}", (int)item));
+                        sb.Append(String.Format("%{0:X}", item));
                     }
                 }
                 else
@@ -193,7 +187,7 @@ namespace Velvotec.Applications.ProxEditor.Filters
             for (int i = 0; i < aText.Length; i++)
             {
 
-                char i1 = aText[i];
+                char c = aText[i];
                 //最後から数えて長さが5以下だったらそのまま取り出して場所をゼロに戻して終了
                 if (aText.Length - i < 5)
                 {
@@ -204,14 +198,14 @@ namespace Velvotec.Applications.ProxEditor.Filters
 
                 //カッコに囲まれたエンコードを除去対象文字列とみなす条件は、
                 //「前要素が[」かつ「第二要素が%」かつ「現在の要素から数えて４番目が]」
-                if (i1 == '[' && aText[i + 1] == '%' && aText[i + 4 /* 下記ロジックで+1 してるから4になる */] == ']')
+                if (c == '[' && aText[i + 1] == '%' && aText[i + 4 /* 下記ロジックで+1 してるから4になる */] == ']')
                 {
                     tmp.Append("%" + aText[i + 2] + aText[i + 3]);
                     i = i + 4;
                 }
                 else
                 {
-                    tmp.Append(i1);
+                    tmp.Append(c);
                 }
             }
 
